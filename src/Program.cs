@@ -57,11 +57,11 @@ namespace GerenteGlobal
                 if (!info.UpdateAvailable) return;
 
                 Version versao = new Version(Autenticacao.ConsultaVersaoDoServico());
-                // The dialog is skipped if any one of major, minor or build of the available
-                // release exceeds the server's. For example, available 1.3.0 against server 1.2.9
-                // returns here because 3 > 2.
-                if (info.AvailableVersion.Major > versao.Major ||
-                    info.AvailableVersion.Minor > versao.Minor ||
+                // The dialog is skipped if the available release is newer than the server's,
+                // compared by major, then minor, then build. For example, available 1.3.0 against
+                // server 1.2.9 returns here because 3 > 2.
+                if (info.AvailableVersion.Major != versao.Major ? info.AvailableVersion.Major > versao.Major :
+                    info.AvailableVersion.Minor != versao.Minor ? info.AvailableVersion.Minor > versao.Minor :
                     info.AvailableVersion.Build > versao.Build)
                 {
                     return;

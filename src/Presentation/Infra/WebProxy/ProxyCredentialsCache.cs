@@ -1,0 +1,7 @@
+namespace Presentation.Infra.WebProxy
+{
+    public static class ProxyCredentialsCache
+    {
+        public static string UserName, Password;
+    }
+}
