@@ -120,7 +120,6 @@ namespace GerenteGlobal
                     catch (Exception e)
                     {
                         MessageFacilities.ShowException(e);
-                        Application.Exit();
                     }
                     finally
                     {

@@ -1,3 +1,4 @@
+using System;
 using System.Deployment.Application;
 using System.Windows.Forms;
 
@@ -9,7 +10,7 @@ namespace GRPrincipal.Views
         {
             Text = "Atualização";
             var atualizar = new Button { Text = "Atualizar", Dock = DockStyle.Bottom };
-            atualizar.Click += delegate { ApplicationDeployment.CurrentDeployment.Update(); Application.Restart(); };
+            atualizar.Click += delegate { ApplicationDeployment.CurrentDeployment.Update(); Application.Restart(); Environment.Exit(0); };
             Controls.AddRange(new Control[] { new Label { Text = "Uma nova versão está disponível.", Dock = DockStyle.Fill }, atualizar });
         }
     }
