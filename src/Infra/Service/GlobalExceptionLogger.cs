@@ -17,6 +17,6 @@ namespace Infra.Service
             AppDomain.CurrentDomain.UnhandledException += (s, e) => Registra(e.ExceptionObject);
         }
 
-        private static void Registra(object erro) => File.AppendAllText(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "GerenteGlobal.log"), DateTime.Now + " " + erro + Environment.NewLine);
+        private static void Registra(object erro) => File.AppendAllText(Path.Combine(Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).FullName, "GerenteGlobal.log"), DateTime.Now + " " + erro + Environment.NewLine);
     }
 }
