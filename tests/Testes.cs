@@ -34,7 +34,7 @@ public class Testes
             f.Controls[0].Controls[1].Text = "ana";
             f.Controls[0].Controls[3].Text = senha;
             f.BeginInvoke(new Action(((Button)f.AcceptButton).PerformClick));
-        }, f => f.Close(), f => f.Close());
+        }, f => { Assert.IsNotType<FLogin>(f); f.Close(); }, f => f.Close());
         Assert.Equal(fim, login.DialogResult);
     }
 
