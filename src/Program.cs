@@ -75,7 +75,7 @@ namespace GerenteGlobal
             catch (Exception e)
             {
                 MessageFacilities.ShowException(e);
-                Application.Exit();
+                Environment.Exit(1);
             }
             finally
             {
@@ -105,7 +105,7 @@ namespace GerenteGlobal
                     var model = f.ViewModel;
 
                     if (model == null)
-                        Application.Exit();
+                        Environment.Exit(1);
 
                     Presentation.Infra.WebProxy.ProxyCredentialsCache.UserName = model.Nome;
                     Presentation.Infra.WebProxy.ProxyCredentialsCache.Password = model.Senha;
@@ -131,7 +131,7 @@ namespace GerenteGlobal
             catch (Exception e)
             {
                 MessageFacilities.ShowException(e);
-                Application.Exit();
+                Environment.Exit(1);
             }
             finally
             {
